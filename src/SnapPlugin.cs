@@ -42,8 +42,7 @@ namespace Snap
 			// like no override.
 			if (setZoom > 0) GC.cameraScript.zoomLevel = setZoom;
 
-			// GetKey fires on every frame the key is held, so holding it saves one file per frame.
-			if (Input.GetKey(KeyCode.Print))
+			if (Input.GetKeyDown(KeyCode.Print))
 			{
 				try
 				{

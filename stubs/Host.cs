@@ -36,11 +36,9 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		public static HashSet<KeyCode> Pressed = new HashSet<KeyCode>();
+		public static HashSet<KeyCode> Pressed = new HashSet<KeyCode>(), Held = new HashSet<KeyCode>();
 
-		public static bool GetKeyDown(KeyCode key) => Pressed.Contains(key);
-
-		public static bool GetKey(KeyCode key) => Pressed.Contains(key);
+		public static bool GetKeyDown(KeyCode key) => Pressed.Contains(key) && !Held.Contains(key);
 	}
 
 	public static class Screen { public static int width = 1920, height = 1080; }

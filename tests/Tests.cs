@@ -1,7 +1,6 @@
 #:package xunit.v3@3.2.2
 #:project ../src/Snap.csproj
 using BepInEx;
-using System.IO;
 using Snap;
 using UnityEngine;
 using Xunit;
@@ -49,5 +48,11 @@ public class SnapTests
 		Assert.Equal("7680x4320", File.ReadAllText(file));
 		Assert.True(GC.mainGUI.gameObject.activeSelf && GC.nonClickableGUI.go.activeSelf);
 		Assert.Null(GC.cameraScript.actualCamera.ScreenCamera.targetTexture);
+
+		File.Delete(file);
+		Input.Held.Add(KeyCode.Print);
+		Frame(KeyCode.Print);
+		Input.Held.Clear();
+		Assert.Empty(Directory.GetFiles(Path.GetDirectoryName(file)));
 	}
 }
